@@ -59,6 +59,7 @@ public static class Scene
         game.cameras = new[] { "Camera", "TopCamera", "OrbitCamera" }.Select(name => new GameObject(name).AddComponent<Camera>()).ToArray();
         game.ball = new GameObject("Ball");
         game.ball.AddComponent<Rigidbody>();
+        game.ball.AddComponent<Ball>().singlePlayer = game;
         game.ballPos = new GameObject("BallPos");
         game.aimBalls = new[] { new GameObject("AimBall1"), new GameObject("AimBall2") };
         game.mainPanel = new GameObject("controls");
@@ -80,7 +81,7 @@ public static class Scene
         game.aceText = NewText("AceText", "HOLE IN ONE");
         game.maxText = NewText("MaxText", "MAX STROKES");
         // Made last to first, so that only their names give the play order. Hole n starts at
-        // x = 50(n - 1) and faces its cup, 20 ahead.
+        // x = 50(n - 1) and faces its cup, 20 ahead; water lies to the right of the fairway.
         for (int i = 18; i >= 1; i--)
         {
             GameObject start = new GameObject("Hole" + i.ToString("00") + "Start") { tag = "HoleStart" };
@@ -89,6 +90,11 @@ public static class Scene
             target.transform.position = start.transform.position + new Vector3(0, 0, 20);
             target.AddComponent<Renderer>();
             target.AddComponent<Collider>().isTrigger = true;
+            GameObject water = new GameObject("Hole" + i.ToString("00") + "Water") { tag = "OB" };
+            water.transform.position = start.transform.position + new Vector3(6, 0, 10);
+            Collider waterCollider = water.AddComponent<Collider>();
+            waterCollider.isTrigger = true;
+            waterCollider.size = new Vector3(4, 1, 20);
         }
     }
 
