@@ -27,11 +27,11 @@ for (string line; (line = Console.ReadLine()) != null;)
     }
     else
     {
-        Console.WriteLine("unknown command: " + line);
+        Console.WriteLine("no such command here: " + line);
         continue;
     }
-    // A tap takes a tenth of a second.
-    Scene.Wait(0.1f);
+    // A tap takes a fifth of a second.
+    Scene.Wait(0.2f);
     Console.WriteLine(Scene.Screen());
 }
 
