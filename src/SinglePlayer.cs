@@ -189,7 +189,7 @@ public class SinglePlayer : MonoBehaviour
             isTimeSet = true;
 
         }
-        else if(velocityMag <= 0.15f && isTimeSet && Time.time - timeSlowing > 2)
+        else if(velocityMag <= 0.15f && isTimeSet && !isOB && Time.time - timeSlowing > 2)
         {
             ball.GetComponent<Rigidbody>().drag = 1.5f;
             ball.GetComponent<Rigidbody>().angularDrag = 2f;
@@ -284,7 +284,7 @@ public class SinglePlayer : MonoBehaviour
     public IEnumerator WaitOB(float seconds)
     {
         isOB = true;
-        obText.DOFade(255, 0.1f);
+        obText.DOFade(1, 0.1f);
         obText.transform.localScale = new Vector3(0.9f, 0.9f, 1);
         obText.transform.DOScale(1.1f, 2f);
         obText.DOFade(0, 3f);
@@ -330,7 +330,7 @@ public class SinglePlayer : MonoBehaviour
             // sessions.
             PlayerPrefs.SetInt("aces", aces);
 
-            aceText.DOFade(255, 0.1f);
+            aceText.DOFade(1, 0.1f);
             aceText.transform.localScale = new Vector3(0.9f, 0.9f, 1);
             aceText.transform.DOScale(1.1f, 2f);
             aceText.DOFade(0, 3f);
@@ -365,7 +365,7 @@ public class SinglePlayer : MonoBehaviour
     public IEnumerator MaxStrokes(float seconds)
     {
 
-        maxText.DOFade(255, 0.1f);
+        maxText.DOFade(1, 0.1f);
         maxText.transform.localScale = new Vector3(0.9f, 0.9f, 1);
         maxText.transform.DOScale(1, 2f);
         maxText.DOFade(0, 3f);
