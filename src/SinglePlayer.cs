@@ -93,7 +93,7 @@ public class SinglePlayer : MonoBehaviour
         // The short delay lets NextHole move currentHole from -1 to 0 and place the ball on the
         // first hole's start.
         StartCoroutine(NextHole(0.02f));
-        DOTween.Init(null, null, null);
+        DOTween.Init();
         audioSource = GetComponent<AudioSource>();
         SetParTexts();
         

@@ -9,7 +9,7 @@ namespace DG.Tweening
 {
     public static class DOTween
     {
-        public static void Init(object recycleAllByDefault, object useSafeMode, object logBehaviour)
+        public static void Init()
         {
         }
 
