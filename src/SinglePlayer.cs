@@ -220,7 +220,7 @@ public class SinglePlayer : MonoBehaviour
             // This guards the scoreTexts index against a currentHole past the last hole.
             if (currentHole <= holeStarts.Length-1)
             {
-                scoreTexts[currentHole].gameObject.GetComponent<Text>().text = holeScore.ToString();
+                scoreTexts[currentHole].text = holeScore.ToString();
             }
             StartCoroutine(MaxStrokes(2f));
             ShowGUI(false);
