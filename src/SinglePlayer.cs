@@ -520,7 +520,7 @@ public class SinglePlayer : MonoBehaviour
 
     public void submitLeaderboard(int value, string leaderboard)
     {
-        Social.ReportScore((long)value, leaderboard, (bool success) =>
+        Social.ReportScore(value, leaderboard, (bool success) =>
         {
             if (!success)
             {
